@@ -67,7 +67,7 @@ public class MainButton : MonoBehaviour
 			// Without sign-in, SignIn gets the MULTI reason and no quick game is created in this
 			// click.
 			if (!PlayerInfo.Instance.isSignin) {
-				SocialManager.Instance.SignIn(LSBuildToast.StringInfo.MULTI);
+				SocialManager.Instance.SignIn(SocialManager.SIGNIN_MULTI);
 			} else {
 				SocialManager.Instance.CreateQuickGame();
 			}
@@ -75,21 +75,18 @@ public class MainButton : MonoBehaviour
 			break;
 		case MAIN_BUTTON.ACHIEVEMENT: 
 			if (!PlayerInfo.Instance.isSignin) {
-				SocialManager.Instance.SignIn(LSBuildToast.StringInfo.ACHIEVE);
+				SocialManager.Instance.SignIn(SocialManager.SIGNIN_ACHI);
 			} else {
 				SocialManager.Instance.ShowAchievement();
 			}
 			GoogleAnalyticsV3.getInstance().LogEvent("MAINMENU", "SELECT", "MAIN_ACHIEVEMENTS", 0);
 			break;
-		// ShowLeaderboards runs even when SignIn was just called, unlike the achievement branch.
 		case MAIN_BUTTON.LEADERBOARDS: 
 			if (!PlayerInfo.Instance.isSignin) {
-				SocialManager.Instance.SignIn(LSBuildToast.StringInfo.LEADER);
+				SocialManager.Instance.SignIn(SocialManager.SIGNIN_LEADER);
+			} else {
+				SocialManager.Instance.ShowLeaderboards();
 			}
-			
-			SocialManager.Instance.ShowLeaderboards();
-			
-			
 			GoogleAnalyticsV3.getInstance().LogEvent("MAINMENU", "SELECT", "MAIN_LEADERBOARDS", 0);
 			break;
 		case MAIN_BUTTON.MOREGAME_BANNER: 
