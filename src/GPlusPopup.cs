@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GPlusPopup : MonoBehaviour
+{
+	void setSlideOut()
+	{
+		UIScreenController.Instance.closePopup("GPlusPopup");
+	}
+}
