@@ -63,7 +63,7 @@ public static class Scene
 
 	public static GameObject screen(string name)
 	{
-		return uiRoot.transform.Find(name).gameObject;
+		return uiRoot.transform.Find(name)?.gameObject ?? throw new ArgumentException("no screen " + name);
 	}
 
 	static GameObject make(string name, GameObject parent)
@@ -95,7 +95,7 @@ public static class Scene
 		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)) {
 			if (!f.IsPublic && !f.IsDefined(typeof(SerializeField))) continue;
 			if (f.FieldType.IsEnum) {
-				f.SetValue(c, Enum.Parse(f.FieldType, type, true));
+				Engine.Set(c, f.Name, type);
 			} else if (f.FieldType == typeof(GameObject)) {
 				f.SetValue(c, c is SettingButton ? dartMarker : popup);
 			} else if (typeof(Component).IsAssignableFrom(f.FieldType)) {

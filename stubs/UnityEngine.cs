@@ -257,7 +257,7 @@ namespace UnityEngine
 		public static void Set(Object target, string field, object value)
 		{
 			FieldInfo f = target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			f.SetValue(target, value is string s && f.FieldType.IsEnum ? Enum.Parse(f.FieldType, s) : value);
+			f.SetValue(target, value is string s && f.FieldType.IsEnum ? Enum.Parse(f.FieldType, s, true) : value);
 		}
 
 		internal static bool call(Component c, string method, params object[] args)
