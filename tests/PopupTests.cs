@@ -89,17 +89,21 @@ public class PopupTests : SceneTest
 	[Fact]
 	public void CrossOkOpensTheStoreAndCloses()
 	{
+		Engine.Set(Scene.screen("CrossPopup").GetComponent<CrossPopup>(), "_packageName", "com.example.cross");
 		ui.pushPopup("CrossPopup");
 		click("CrossPopup", "CrossButton", "CROSS_OK");
-		Assert.Contains("store: ", output);
+		Assert.Contains("store: com.example.cross", output);
 		Assert.Empty(ui.popups);
 	}
 
 	[Fact]
-	public void MoreGamesOpensAGameAndGoesBack()
+	public void MoreGamesOpensAGamesStorePageAndGoesBack()
 	{
-		click("MainUI", "MainButton", "MOREGAME_SHOP");
-		Assert.Contains("store: developer page", output);
+		ui.pushScreen("MoreSceneUI");
+		MoreButton icon = (MoreButton)Scene.Button("MoreSceneUI", "MoreButton", "ICON");
+		icon._packageName = "com.example.game";
+		icon.gameObject.SendMessage("OnClick");
+		Assert.Contains("store: com.example.game", output);
 		click("MoreSceneUI", "MoreButton", "BACK");
 		Assert.Equal("MainUI", ui.currentScreen);
 	}
