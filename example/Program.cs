@@ -17,7 +17,7 @@ while (!quit && (line = Console.ReadLine()) != null) {
 	try {
 		switch (a[0]) {
 		case "click":
-			MonoBehaviour button = int.TryParse(a[2], out int tile) ? Scene.Button(a[1], "StageButton", "STAGE_BTN", "Tile" + tile) : Scene.Button(a[1], a[2], a[3]);
+			MonoBehaviour button = int.TryParse(a[2], out int tile) ? Scene.Tile(tile) : Scene.Button(a[1], a[2], a[3]);
 			// A button whose collider is off takes no touch.
 			BoxCollider collider = button.GetComponent<BoxCollider>();
 			if (collider == null || collider.enabled) {

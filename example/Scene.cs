@@ -53,7 +53,7 @@ public static class Scene
 
 		StageButton[] tiles = new StageButton[StageCount];
 		for (int i = 0; i < StageCount; i++) {
-			tiles[i] = (StageButton)Button("StageSelect", "StageButton", "STAGE_BTN", "Tile" + (i + 1));
+			tiles[i] = Tile(i + 1);
 			tiles[i].gameObject.AddComponent<BoxCollider>();
 		}
 		Engine.Set(screen("StageSelect").AddComponent<StageSelect>(), "_tiles", tiles);
@@ -89,6 +89,12 @@ public static class Scene
 		return (MonoBehaviour)c;
 	}
 
+	/// <summary>Stage tile number n of the stage screen.</summary>
+	public static StageButton Tile(int n)
+	{
+		return (StageButton)Button("StageSelect", "StageButton", "STAGE_BTN", "Tile" + n);
+	}
+
 	// A target is the popup's object, where the receivers are; the settings' is the dart marker.
 	static void wire(Component c, GameObject popup, string type)
 	{
@@ -114,7 +120,7 @@ public static class Scene
 			g.gameMode, g.gameType, g.gameLevel, g.gameState, g.currentPlayer, g.scores[0], g.scores[1],
 			p.isSignin, p.isSound, p.dartType, Time.timeScale, _fpsLabel.text, Camera.main.transform.position);
 		if (ui.currentScreen == "StageSelect") {
-			state += " | tiles" + string.Concat(Enumerable.Range(1, StageCount).Select(i => " " + i + ":" + screen("StageSelect").transform.Find("Tile" + i).gameObject.GetComponent<UISprite>().spriteName));
+			state += " | tiles" + string.Concat(Enumerable.Range(1, StageCount).Select(i => " " + i + ":" + Tile(i).GetComponent<UISprite>().spriteName));
 		}
 		return state;
 	}

@@ -48,12 +48,12 @@ public class MenuTests : SceneTest
 
 		string[] looks = new string[4];
 		for (int i = 0; i < 4; i++) {
-			looks[i] = Scene.screen("StageSelect").transform.Find("Tile" + (i + 1)).gameObject.GetComponent<UISprite>().spriteName;
+			looks[i] = Scene.Tile(i + 1).GetComponent<UISprite>().spriteName;
 		}
 		Assert.Equal(new[] { "Stage3", "Stage1", "Stage1", "Stage5" }, looks);
-		Assert.False(Scene.screen("StageSelect").transform.Find("Tile4").gameObject.GetComponent<BoxCollider>().enabled);
+		Assert.False(Scene.Tile(4).GetComponent<BoxCollider>().enabled);
 
-		Scene.Button("StageSelect", "StageButton", "STAGE_BTN", "Tile3").gameObject.SendMessage("OnClick");
+		Scene.Tile(3).gameObject.SendMessage("OnClick");
 		Assert.Equal(3, PlayerInfo.Instance.currentStage);
 		Assert.Equal("IngameUI", ui.currentScreen);
 		Assert.Equal(Game.GameMode.STAGE, game.gameMode);
