@@ -309,12 +309,12 @@ public class SocialManager : MonoBehaviour
 			float y = SBUtils.GetFloat(b2);
 			Vector3 pos = new Vector3(x, y, 0.0f);
 						
-			int scoreBefore = data[9];
-			if(scoreBefore != 255) {
-				int scoreAfter = data[10];
-				scoreBefore = scoreAfter * 100 + scoreBefore;
+			int score = data[9];
+			if(score != 255) {
+				int multiple = data[10];
+				score = multiple * 100 + score;
 			}
-			Game.Instance.shootDart(pos, scoreBefore);
+			Game.Instance.shootDart(pos, score);
 			break;
 		
 		case DART_TYPE:
