@@ -122,7 +122,7 @@ public class SocialManager : MonoBehaviour
 		SocialManagerAndroid.Instance.unlockAchievement(achiID);
 	}
 	
-	public void SetSetpsAchievement(string achiID, int step)
+	public void SetStepsAchievement(string achiID, int step)
 	{
 		SocialManagerAndroid.Instance.setStepsAchievement(achiID, step);
 	}
