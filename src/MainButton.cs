@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// Handles every main menu button; the serialized _buttonType picks the action when NGUI sends

@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class SocialManagerAndroid : MonoBehaviour
 {
-	public SocialManagerAndroid() {}
-	
 	private static SocialManagerAndroid _instance;
 
 	public static SocialManagerAndroid Instance

@@ -270,8 +270,3 @@ namespace UnityEngine
 		}
 	}
 }
-
-namespace UnityEngine.SocialPlatforms
-{
-	internal class Empty {}
-}
